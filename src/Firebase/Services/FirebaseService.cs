@@ -10,7 +10,7 @@ namespace Infrastructure.Modules.Firebase.Services
         private readonly IFirebaseClient _client = new FirebaseClient(new FirebaseConfig
         {
             AuthSecret = "YOUR_FIREBASE_AUTH_SECRET",
-            BasePath = "https://realtime-db.example/"
+            BasePath = Environment.GetEnvironmentVariable("FIREBASE_BASE_PATH") ?? "https://realtime-db.example/"
         });
 
         public async Task AddAsync(string path, object data)

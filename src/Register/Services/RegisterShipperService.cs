@@ -10,7 +10,7 @@ using Infrastructure.Utilities;
 
 namespace Infrastructure.Modules.Register.Services;
 
-public class RegisterShipperService : IRegisterShipperService
+public class RegisterShipperService : IRegisterShipperService, IScopedService
 {
     private readonly IRepositoryWrapper _repositoryWrapper;
     private readonly IMapper _mapper;
@@ -28,11 +28,11 @@ public class RegisterShipperService : IRegisterShipperService
 
     public async Task<PaginationResponse<RegisterShipper>> GetAllAsync(GetRegisterShipperRequest request)
     {
-        var list = await _repositoryWrapper.RegisterShippers.Find(
+        var list = await PaginationUtility<RegisterShipper>.ToPagedListAsync(SortUtility<RegisterShipper>.ApplySort(
+                _repositoryWrapper.RegisterShippers.Find(
                 x => (request.SearchContent == null || (x.EmailAddress + x.FullName + x.Id).Contains(request.SearchContent))
-                     && (request.Status == null || x.Status == request.Status.Value))
-            .ApplySort(request.OrderByQuery)
-            .ToPagedListAsync(request.Current, request.PageSize);
+                     && (request.Status == null || x.Status == request.Status.Value)),
+                request.OrderByQuery), request.Current, request.PageSize);
 
         return PaginationResponse<RegisterShipper>.PaginationInfo(list, list.PageInfo);
     }

@@ -44,7 +44,7 @@ namespace Infrastructure.Modules.Restaurants.Services
                 SortUtility<Restaurant>.ApplySort(
                     _repositoryWrapper.Restaurants.Find(
                         x => (request.AddressType == null || x.AddressType == request.AddressType)
-                        && (request.SearchContent == null || x.Name.ToLower().Contains(request.SearchContent))
+                        && (request.SearchContent == null || x.Name.ToLower().Contains(request.SearchContent.ToLower()))
                         , false).Include(x=>x.Products)
                         , request.OrderByQuery), request.Current, request.PageSize);
             return PaginationResponse<Restaurant>.PaginationInfo(result, result.PageInfo);

@@ -1,0 +1,6 @@
+namespace Core.Bases;
+
+public abstract class BaseEntity
+{
+    public Guid Id { get; set; }
+}

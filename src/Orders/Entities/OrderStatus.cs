@@ -1,0 +1,6 @@
+namespace Infrastructure.Modules.Orders.Entities;
+
+public enum OrderStatus
+{
+    Processing
+}

@@ -1,0 +1,9 @@
+namespace Infrastructure.Modules.Restaurants.Entities
+{
+    public enum AddressType
+    {
+        Urban,
+        Suburban,
+        Rural
+    }
+}

@@ -1,0 +1,8 @@
+using Core.Common.Interfaces;
+
+namespace Infrastructure.Modules.Users.Services
+{
+    public class UserService : IUserService, IScopedService
+    {
+    }
+}
