@@ -49,6 +49,7 @@ public class RegisterShipperTests
         await Register(host, "Tuan");
 
         await host.Get<IRegisterShipperService>().ChangeStatusAsync(new ChangeStatusRegisterShipperRequest { Ids = new() { minh.Id } });
+        await host.Get<IRegisterShipperService>().ChangeStatusAsync(new ChangeStatusRegisterShipperRequest { Ids = new() { minh.Id } });
 
         var all = (await host.Get<IRegisterShipperService>().GetAllAsync(new GetRegisterShipperRequest())).Data;
         Assert.Equal(new[] { ("Minh", true), ("Tuan", false) }, all.Select(x => (x.FullName, x.Status)).OrderBy(x => x.FullName));

@@ -22,6 +22,8 @@ public class StorageFirebaseTests
         await storage.DeleteFileAsync(name);
         Assert.False(File.Exists(path));
         await storage.DeleteFileAsync("missing.png");
+        await Assert.ThrowsAsync<ArgumentException>(() => storage.SaveFileAsync(TestHost.Image("menu.html")));
+        Assert.Empty(Directory.GetFiles(host.WebRoot));
     }
 
     [Fact]

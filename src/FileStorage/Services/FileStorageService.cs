@@ -8,6 +8,7 @@ namespace Infrastructure.Modules.FileStorage.Services
 {
     public class FileStorageService : IStorageService, IScopedService
     {
+        private static readonly string[] ImageExtensions = { ".jpg", ".jpeg", ".png", ".gif", ".bmp", ".webp" };
         private readonly string _userContentFolder;
 
         public FileStorageService(IWebHostEnvironment webHostEnvironment)
@@ -24,7 +25,10 @@ namespace Infrastructure.Modules.FileStorage.Services
         {
             var content = ContentDispositionHeaderValue.Parse(file.ContentDisposition);
             var fileName = content.FileName?.Trim('"');
-            fileName = $"{Guid.NewGuid()}{Path.GetExtension(fileName)}";
+            var extension = Path.GetExtension(fileName);
+            if (!ImageExtensions.Contains(extension, StringComparer.OrdinalIgnoreCase))
+                throw new ArgumentException($"File type '{extension}' is not allowed.", nameof(file));
+            fileName = $"{Guid.NewGuid()}{extension}";
             var output = Path.Combine(_userContentFolder, fileName);
             using var fs = new FileStream(output, FileMode.Create);
             await file.OpenReadStream().CopyToAsync(fs);

@@ -47,7 +47,7 @@ public class RegisterShipperService : IRegisterShipperService, IScopedService
 
     public async Task ChangeStatusAsync(ChangeStatusRegisterShipperRequest request)
     {
-        var registerShipper = _repositoryWrapper.RegisterShippers.Find(x => request.Ids.Contains(x.Id));
+        var registerShipper = _repositoryWrapper.RegisterShippers.Find(x => request.Ids.Contains(x.Id) && !x.Status);
 
         var users = new List<User>();
         foreach (var item in registerShipper)
